@@ -27,7 +27,7 @@ public class Button : MonoBehaviour {
     void Update () {
 		// ButtonClick is a one-shot signal from MsgBox; it is cleared before acting so each
 		// request plays the leave animation once.
-		if(PlayerPrefs.GetInt("ButtonClick")==1){
+		if(tagmouse=="Button" && PlayerPrefs.GetInt("ButtonClick")==1){
             PlayerPrefs.SetInt("ButtonClick", 0);
 			an.SetBool("MouseHover", false);
 			an.SetBool("MouseLeave", true);

@@ -81,11 +81,9 @@ public class MenuScene {
 }
 
 public class HistoryScene {
-    public readonly VideoPlayer video;
-
     public HistoryScene () {
         GameObject screen = new GameObject("Video");
-        video = screen.AddComponent<VideoPlayer>();
+        VideoPlayer video = screen.AddComponent<VideoPlayer>();
         video.length = 4;
         SceneManagerScript script = screen.AddComponent<SceneManagerScript>();
         script.vid = video;

@@ -151,7 +151,7 @@ public class MsgBox : MonoBehaviour {
     /// </summary>
     void Fade () {
         if (srLogo.color.a <= 0){
-            CancelInvoke();
+            CancelInvoke("Fade");
             btnPlay.SetActive(false);
             btnCredit.SetActive(false);
             btnAbout.SetActive(false);
@@ -245,6 +245,9 @@ public class MsgBox : MonoBehaviour {
         if(i<20){
             layoutMsg.transform.localScale = new Vector3(layoutMsg.transform.localScale.x, layoutMsg.transform.localScale.y+0.01921721f, layoutMsg.transform.localScale.z);
             i++;
+        }
+        else{
+            CancelInvoke("Layout");
         }
         if(i==17){
             if(credit){msgCredit.SetActive(true);}

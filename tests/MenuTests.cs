@@ -70,10 +70,11 @@ public class MenuTests {
         host.RestOn(word, Host.Rest);
         Assert.True(PanelOf(closeButton).activeSelf);
         Assert.True(LogoAlpha() <= 0);
-        Assert.True(menu.layout.transform.localScale.y > 0.3f);
+        Assert.Equal(0.3843442f, menu.layout.transform.localScale.y, 5);
         Assert.True(menu.click.isPlaying);
         host.RestOn(closeButton, Host.Rest);
         Assert.False(PanelOf(closeButton).activeSelf);
+        Assert.Equal(0f, menu.layout.transform.localScale.y, 5);
         Assert.True(LogoAlpha() >= 1);
         Assert.True(menu.buttons[word].activeSelf);
         Assert.True(menu.mouseHover.GetComponent<Animator>().GetBool("MouseLeave"));

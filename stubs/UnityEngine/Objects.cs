@@ -85,5 +85,10 @@ namespace UnityEngine {
         public void CancelInvoke () {
             Engine.calls.RemoveAll(call => call.target == this);
         }
+
+        /// <summary>Cancels this behaviour's pending calls of that method.</summary>
+        public void CancelInvoke (string methodName) {
+            Engine.calls.RemoveAll(call => call.target == this && call.method == methodName);
+        }
     }
 }

@@ -13,7 +13,6 @@ public class Button : MonoBehaviour {
     private AudioSource ad;
     private GameObject go;
     private Animator an;
-    private float x1, x2, x3, x4, x5, x6, x7, x8, x9, x10, y1, y2, y3, y4, y5, y6, y7, y8, y9, y10, z1, z2, z3, z4, z5, z6, z7, z8, z9, z10;
     private bool zoomIn, zoomOut;
 
     void Start () {
@@ -104,64 +103,34 @@ public class Button : MonoBehaviour {
             CancelInvoke();
         }
         if (i == 1){
-            x1 = 0.1710697F;
-            y1 = 0.1710697F;
-            z1 = 0.1710697F;
-            button_hover.transform.localScale = new Vector3 (x1, y1, z1);
+            button_hover.transform.localScale = new Vector3 (0.1710697F, 0.1710697F, 0.1710697F);
         }
         else if (i == 2){
-            x2 = 0.1737074F;
-            y2 = 0.1737074F;
-            z2 = 0.1737074F;
-            button_hover.transform.localScale = new Vector3 (x2, y2, z2);
+            button_hover.transform.localScale = new Vector3 (0.1737074F, 0.1737074F, 0.1737074F);
         }
         else if (i == 3){
-            x3 = 0.1763451F;
-            y3 = 0.1763451F;
-            z3 = 0.1763451F;
-            button_hover.transform.localScale = new Vector3 (x3, y3, z3);
+            button_hover.transform.localScale = new Vector3 (0.1763451F, 0.1763451F, 0.1763451F);
         }
         else if (i == 4){
-            x4 = 0.1789828F;
-            y4 = 0.1789828F;
-            z4 = 0.1789828F;
-            button_hover.transform.localScale = new Vector3 (x4, y4, z4);
+            button_hover.transform.localScale = new Vector3 (0.1789828F, 0.1789828F, 0.1789828F);
         }
         else if (i == 5){
-            x5 = 0.1816205F;
-            y5 = 0.1816205F;
-            z5 = 0.1816205F;
-            button_hover.transform.localScale = new Vector3 (x5, y5, z5);
+            button_hover.transform.localScale = new Vector3 (0.1816205F, 0.1816205F, 0.1816205F);
         }
         else if (i == 6){
-            x6 = 0.1842582F;
-            y6 = 0.1842582F;
-            z6 = 0.1842582F;;
-            button_hover.transform.localScale = new Vector3 (x6, y6, z6);
+            button_hover.transform.localScale = new Vector3 (0.1842582F, 0.1842582F, 0.1842582F);
         }
         else if (i == 7){
-            x7 = 0.1868959F;
-            y7 = 0.1868959F;
-            z7 = 0.1868959F;
-            button_hover.transform.localScale = new Vector3 (x7, y7, z7);
+            button_hover.transform.localScale = new Vector3 (0.1868959F, 0.1868959F, 0.1868959F);
         }
         else if (i == 8){
-            x8 = 0.1895336F;
-            y8 = 0.1895336F;
-            z8 = 0.1895336F;
-            button_hover.transform.localScale = new Vector3 (x8, y8, z8);
+            button_hover.transform.localScale = new Vector3 (0.1895336F, 0.1895336F, 0.1895336F);
         }
         else if (i == 9){
-            x9 = 0.1921713F;
-            y9 = 0.1921713F;
-            z9 = 0.1921713F;
-            button_hover.transform.localScale = new Vector3 (x9, y9, z9);
+            button_hover.transform.localScale = new Vector3 (0.1921713F, 0.1921713F, 0.1921713F);
         }
         else if (i == 10){
-            x10 = 0.1948090F;
-            y10 = 0.1948090F;
-            z10 = 0.1948090F;
-            button_hover.transform.localScale = new Vector3 (x10, y10, z10);
+            button_hover.transform.localScale = new Vector3 (0.1948090F, 0.1948090F, 0.1948090F);
         }
         else if (i == 11 && zoomIn){
             zoomIn = false;

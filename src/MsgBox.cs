@@ -197,7 +197,7 @@ public class MsgBox : MonoBehaviour {
         if (srLogo.color.a >= 1){
             CancelInvoke();
             btnNo2.SetActive(false);
-            btnNo2.transform.localScale = new Vector3(0.1710697f, 0.1710697f, 0.1710697f);;
+            btnNo2.transform.localScale = new Vector3(0.1710697f, 0.1710697f, 0.1710697f);
             btnCloseC2.SetActive(false);
             btnCloseC2.transform.localScale = new Vector3(0.1710697f, 0.1710697f, 0.1710697f);
             btnCloseA2.SetActive(false);
